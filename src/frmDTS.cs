@@ -23,6 +23,9 @@ namespace FDSMS.DTS
 
         private void frmDTS_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again each time a ShowInTaskbar change re-creates the window; the
+            // login runs once.
+            this.Load -= new System.EventHandler(this.frmDTS_Load);
             // The main form stays hidden while the modal login dialog runs. Profile is read only
             // after ShowDialog returns.
             this.Hide();
@@ -241,14 +244,19 @@ namespace FDSMS.DTS
             // context menu.
             if (e.Button == MouseButtons.Left)
             {
-                this.WindowState = FormWindowState.Normal;
+                cmenuShow_Click(sender, e);
             }
         }
 
 
         private void cmenuShow_Click(object sender, EventArgs e)
         {
+            // Under Mono the window that the ShowInTaskbar change re-created stays iconic while
+            // WindowState reads Normal, and no SizeChanged follows: Activate brings it back and
+            // the handler is run here.
+            this.Activate();
             this.WindowState = FormWindowState.Normal;
+            frmDTS_SizeChanged(this, EventArgs.Empty);
         }
 
 

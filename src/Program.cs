@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+
+namespace FDSMS.DTS
+{
+    static class Program
+    {
+        /// <summary>
+        /// 应用程序的主入口点。
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Profile.Init();
+            Application.Run(new frmDTS());
+        }
+    }
+}
