@@ -128,7 +128,6 @@ namespace FDSMS.DTS.Tests
         {
             string stubs = Path.GetFullPath(Path.Combine(Application.StartupPath, "..", "..", "..", "..", "stubs"));
             Start(Path.Combine(stubs, "fda", "fda.py") + " 8080 " + Received, 8080);
-            Start(Path.Combine(stubs, "sqlserver", "tds.py"), 1433);
         }
 
         private void Start(string arguments, int port)
