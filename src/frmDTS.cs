@@ -205,7 +205,7 @@ namespace FDSMS.DTS
                         DataSet ds = new DataSet();
                         sda.Fill(ds, "Storages");
                         DataIntegrityCheck(ds);
-                        ds.WriteXml(Application.StartupPath + @"\backup\S_" + DateTime.Today.ToString("yyyy年MM月dd日") + ".xml");
+                        ds.WriteXml(Application.StartupPath + @"\backup\ST_" + DateTime.Today.ToString("yyyy年MM月dd日") + ".xml");
                         // The call returns at once. StoragesImportCompleted re-enables the button
                         // when it finishes.
                         Service.StoragesImportAsync(Profile.UserID, Profile.UnitID, ds, "Storages");
