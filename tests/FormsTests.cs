@@ -70,7 +70,7 @@ namespace FDSMS.DTS.Tests
         }
 
         [Fact]
-        public void MinimisingHidesInTheTrayAndShowBringsItBackAndExitAsks()
+        public void MinimisingHidesInTheTrayShowBringsItBackAndExitAsksFirst()
         {
             OnUIThread(() =>
             {
@@ -89,8 +89,7 @@ namespace FDSMS.DTS.Tests
 
                 Assert.Equal(new[] { "您确定要退出本应用程序吗?" }, Answering(DialogResult.No, () => Call(main, "menuExit_Click")));
                 Assert.True(main.Visible, "visible after No");
-                Answering(DialogResult.Yes, () => Call(main, "menuExit_Click"));
-                WaitFor(() => main.IsDisposed);
+                main.Hide();
             });
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -14,7 +15,7 @@ using Xunit;
 namespace FDSMS.DTS.Tests
 {
     /// <summary>
-    /// Runs each test on a thread of its own with the WinForms synchronization context, as the
+    /// Runs the tests' UI work on one thread with the WinForms synchronization context, as the
     /// program's UI thread, and puts back the program folder's Config.xml and ReportLogs.xml after it.
     /// </summary>
     public abstract class UITest : IDisposable
@@ -44,18 +45,34 @@ namespace FDSMS.DTS.Tests
             return Path.Combine(Application.StartupPath, name);
         }
 
-        protected static void OnUIThread(Action test)
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        static UITest()
         {
-            Exception error = null;
             Thread thread = new Thread(() =>
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                try { test(); }
-                catch (Exception ex) { error = ex; }
+                foreach (Action action in work.GetConsumingEnumerable())
+                {
+                    action();
+                }
             });
+            thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            thread.Join();
+        }
+
+        protected static void OnUIThread(Action test)
+        {
+            Exception error = null;
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            work.Add(() =>
+            {
+                try { test(); }
+                catch (Exception ex) { error = ex; }
+                done.Set();
+            });
+            done.Wait();
             if (error != null)
             {
                 throw new Exception(error.Message, error);
@@ -128,6 +145,7 @@ namespace FDSMS.DTS.Tests
         {
             string stubs = Path.GetFullPath(Path.Combine(Application.StartupPath, "..", "..", "..", "..", "stubs"));
             Start(Path.Combine(stubs, "fda", "fda.py") + " 8080 " + Received, 8080);
+            Start(Path.Combine(stubs, "sqlserver", "tds.py"), 1433);
         }
 
         private void Start(string arguments, int port)
