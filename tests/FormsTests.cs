@@ -79,10 +79,14 @@ namespace FDSMS.DTS.Tests
                 NotifyIcon tray = Field<NotifyIcon>(main, "notifyIcon");
                 int shown = Environment.TickCount;
                 WaitFor(() => Environment.TickCount - shown > 500); // the window manager takes the window
-                main.WindowState = FormWindowState.Minimized;
-                WaitFor(() => tray.Visible);
-                Assert.False(main.ShowInTaskbar);
-                Field<ToolStripMenuItem>(main, "cmenuShow").PerformClick();
+                // Neither way asks for the login again.
+                Assert.Empty(Answering(DialogResult.OK, () =>
+                {
+                    main.WindowState = FormWindowState.Minimized;
+                    WaitFor(() => tray.Visible);
+                    Assert.False(main.ShowInTaskbar);
+                    Field<ToolStripMenuItem>(main, "cmenuShow").PerformClick();
+                }));
                 Assert.Equal(FormWindowState.Normal, main.WindowState);
                 Assert.True(main.ShowInTaskbar, "in taskbar");
                 Assert.False(tray.Visible);
