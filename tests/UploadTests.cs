@@ -42,7 +42,7 @@ namespace FDSMS.DTS.Tests
 
         private static string Backup(string name)
         {
-            return Path.Combine(Application.StartupPath, "backup", name);
+            return ProgramFile(Path.Combine("backup", name));
         }
 
         private static string[][] Rows(string file, string table)
