@@ -349,15 +349,16 @@ namespace FDSMS.DTS
         /// <param name="ds"></param>
         private void DataIntegrityCheck(DataSet ds)
         {
-            // Fills every null cell of the first table with an empty string, so every column is
-            // written out as an element by WriteXml and sent in the DataSet. Only Tables[0] is
-            // touched; any further result sets from the configured query pass through with their
-            // nulls.
+            // Fills every null cell of the first table's text columns with an empty string, so
+            // those columns are written out as elements by WriteXml and sent in the DataSet. A
+            // numeric or date column can't hold an empty string and keeps its nulls. Only
+            // Tables[0] is touched; any further result sets from the configured query pass through
+            // with their nulls.
             foreach (DataRow dr in ds.Tables[0].Rows)
             {
                 foreach(DataColumn dc in ds.Tables[0].Columns)
                 {
-                    if (dr.IsNull(dc))
+                    if (dr.IsNull(dc) && dc.DataType == typeof(string))
                     {
                         dr[dc] = string.Empty;
                     }

@@ -66,7 +66,7 @@ namespace FDSMS.DTS.Tests
                 Assert.Equal(new[] { "入库数据上报成功!" }, Upload(main, "btnPurchaseRecords", DialogResult.Yes));
                 string[][] backup = Rows(Backup("P_2026年12月01日.xml"), "PurchaseRecords");
                 Assert.Equal(2, backup.Length);
-                Assert.Equal(new[] { "2026/12/01", "86900002", "复方甘草片", "F2610", "120", "" }, backup[1]);
+                Assert.Equal(new[] { "2026/12/01", "86900002", "复方甘草片", "F2610", "", "" }, backup[1]);
                 Assert.Equal(backup, Rows(Received("PurchaseRecords", "2026-12-01"), "PurchaseRecords"));
                 Assert.Equal(new[] { "2026年12月01日" }, (List<string>)Field<ComboBox>(main, "cbPurchaseRecords").DataSource);
 

@@ -2,8 +2,9 @@
 """Stand-in for the enterprise's Microsoft SQL Server.
 
 Not the real server: a small local server that speaks enough TDS for System.Data.SqlClient to log in
-and run a SQL batch, with sqlite3 as its engine and sample.sql beside it as its data. Every column
-comes back as NVARCHAR; an SQL error comes back as an error token carrying sqlite's message.
+and run a SQL batch, with sqlite3 as its engine and sample.sql beside it as its data. A column
+holding only whole numbers comes back as BIGINT, any other as NVARCHAR; an SQL error comes back as an
+error token carrying sqlite's message.
 usage: tds.py [port] [user] [password] [database]
 """
 import os
@@ -43,16 +44,20 @@ def result(cursor):
     columns = [c[0] for c in cursor.description or []]
     if not columns:
         return done(0x10, max(cursor.rowcount, 0))
+    rows = cursor.fetchall()
+    numeric = [any(type(r[i]) is int for r in rows) and all(r[i] is None or type(r[i]) is int for r in rows) for i in range(len(columns))]
     out = b'\x81' + struct.pack('<H', len(columns))
-    for name in columns:
-        out += struct.pack('<IH', 0, 0x0001) + b'\xe7' + struct.pack('<H', 8000) + bytes([0x09, 0x04, 0xd0, 0x00, 0x34]) + b_varchar(name)
-    count = 0
-    for row in cursor:
+    for name, number in zip(columns, numeric):
+        kind = b'\x26\x08' if number else b'\xe7' + struct.pack('<H', 8000) + bytes([0x09, 0x04, 0xd0, 0x00, 0x34])
+        out += struct.pack('<IH', 0, 0x0001) + kind + b_varchar(name)
+    for row in rows:
         out += b'\xd1'
-        for value in row:
-            out += b'\xff\xff' if value is None else struct.pack('<H', len(str(value)) * 2) + str(value).encode('utf-16-le')
-        count += 1
-    return out + done(0x10, count)
+        for value, number in zip(row, numeric):
+            if number:
+                out += b'\x00' if value is None else b'\x08' + struct.pack('<q', value)
+            else:
+                out += b'\xff\xff' if value is None else struct.pack('<H', len(str(value)) * 2) + str(value).encode('utf-16-le')
+    return out + done(0x10, len(rows))
 
 
 def login_fields(payload):
