@@ -74,10 +74,10 @@ namespace FDSMS.DTS
             string filename = Application.StartupPath + @"\Config.xml";
             XmlDocument document = new XmlDocument();
             document.Load(filename);
-            // Server and DataBase are written through InnerXml, so their text is parsed as XML
-            // markup. UserID and Password go through InnerText, which stores the text literally.
-            document.SelectSingleNode(@"//Config/DBConnection/Server").InnerXml = this.txtServer.Text;
-            document.SelectSingleNode(@"//Config/DBConnection/DataBase").InnerXml = this.txtDataBase.Text;
+            // All four go through InnerText, which stores the text literally, as tpDBConnection_Load
+            // reads it back.
+            document.SelectSingleNode(@"//Config/DBConnection/Server").InnerText = this.txtServer.Text;
+            document.SelectSingleNode(@"//Config/DBConnection/DataBase").InnerText = this.txtDataBase.Text;
             document.SelectSingleNode(@"//Config/DBConnection/UserID").InnerText = this.txtUserID.Text;
             document.SelectSingleNode(@"//Config/DBConnection/Password").InnerText = this.txtPassword.Text;
             document.Save(filename);
