@@ -47,7 +47,9 @@ namespace FDSMS.DTS.Import
             {
                 this.PurchaseRecordsImportOperationCompleted = new SendOrPostCallback(this.OnPurchaseRecordsImportOperationCompleted);
             }
-            this.InvokeAsync("PurchaseRecordsImport", new object[] { UserID, UnitID, ImportDate, ds, TableName }, this.PurchaseRecordsImportOperationCompleted, null);
+            // ImportDate also travels as the user state, so the completed handler logs the day that
+            // was sent.
+            this.InvokeAsync("PurchaseRecordsImport", new object[] { UserID, UnitID, ImportDate, ds, TableName }, this.PurchaseRecordsImportOperationCompleted, ImportDate);
         }
 
         private void OnPurchaseRecordsImportOperationCompleted(object arg)
@@ -71,7 +73,7 @@ namespace FDSMS.DTS.Import
             {
                 this.SaleRecordsImportOperationCompleted = new SendOrPostCallback(this.OnSaleRecordsImportOperationCompleted);
             }
-            this.InvokeAsync("SaleRecordsImport", new object[] { UserID, UnitID, ImportDate, ds, TableName }, this.SaleRecordsImportOperationCompleted, null);
+            this.InvokeAsync("SaleRecordsImport", new object[] { UserID, UnitID, ImportDate, ds, TableName }, this.SaleRecordsImportOperationCompleted, ImportDate);
         }
 
         private void OnSaleRecordsImportOperationCompleted(object arg)

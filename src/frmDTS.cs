@@ -287,9 +287,9 @@ namespace FDSMS.DTS
                 return;
             }
             MessageBox.Show("入库数据上报成功!", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            // The date is read from the picker again at completion time. If the user changed the
-            // picker during the upload, the new value is what gets logged.
-            rlf.PurchaseRecordsAppend(this.dtpPImportDate.Value.ToString("yyyy年MM月dd日"));
+            // The day logged is the one uploaded, which the call carried as its user state, even if
+            // the picker was changed during the upload.
+            rlf.PurchaseRecordsAppend(((DateTime)e.UserState).ToString("yyyy年MM月dd日"));
             // Rebinding the data source refreshes the combo box with the new history entry.
             this.cbPurchaseRecords.DataSource = rlf.GetPurchaseRecordsList();
         }
@@ -307,7 +307,7 @@ namespace FDSMS.DTS
             }
             MessageBox.Show("出库数据上报成功!", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             // Only the history is updated here; no sales history list is shown on the form.
-            rlf.SaleRecordsAppend(this.dtpPImportDate.Value.ToString("yyyy年MM月dd日"));
+            rlf.SaleRecordsAppend(((DateTime)e.UserState).ToString("yyyy年MM月dd日"));
         }
 
 
