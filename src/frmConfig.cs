@@ -541,12 +541,7 @@ namespace FDSMS.DTS
             DataTable table = new DataTable();
             table.Columns.Add("TypeValue");
             table.Columns.Add("TypeText");
-            // The row made by NewRow is never attached to the table. The table's only row is the
-            // one added from values below.
-            table.NewRow();
-            DataRowCollection rows = table.Rows;
-            object[] values = new object[] { "SQL", "SQL语句" };
-            rows.Add(values);
+            table.Rows.Add("SQL", "SQL语句");
             table.AcceptChanges();
             // ValueMember is set after DataSource. SelectedValue is then matched against
             // TypeValue, so the stored Type must equal "SQL" to select the single entry.
@@ -570,10 +565,7 @@ namespace FDSMS.DTS
             DataTable table = new DataTable();
             table.Columns.Add("TypeValue");
             table.Columns.Add("TypeText");
-            table.NewRow();
-            DataRowCollection rows = table.Rows;
-            object[] values = new object[] { "SQL", "SQL语句" };
-            rows.Add(values);
+            table.Rows.Add("SQL", "SQL语句");
             table.AcceptChanges();
             this.ddlSaleRecordType.DataSource = table.DefaultView;
             this.ddlSaleRecordType.ValueMember = "TypeValue";
@@ -594,10 +586,7 @@ namespace FDSMS.DTS
             DataTable table = new DataTable();
             table.Columns.Add("TypeValue");
             table.Columns.Add("TypeText");
-            table.NewRow();
-            DataRowCollection rows = table.Rows;
-            object[] values = new object[] { "SQL", "SQL语句" };
-            rows.Add(values);
+            table.Rows.Add("SQL", "SQL语句");
             table.AcceptChanges();
             this.ddlStorageType.DataSource = table.DefaultView;
             this.ddlStorageType.ValueMember = "TypeValue";
